@@ -37,6 +37,7 @@ public class CursorGame : MonoBehaviour
     public void InitMap()
     {
         mapin = map.transform.GetChild(1).GetChild(1).GetComponentsInChildren<Foothold>();
+        mapout.Clear();
         mapout.AddRange(mapO.transform.GetComponentsInChildren<Transform>());
         mapout.Remove(mapO.transform);
     }
@@ -144,8 +145,7 @@ public class CursorGame : MonoBehaviour
                             else
                             {
                                 // Deploy runs before InitMap, so the outer points are gathered
-                                // afterwards; InitMap keeps appending to mapout, so each call can
-                                // add duplicates and grow count.
+                                // afterwards.
                                 game.Deploy();
                                 InitMap();
                                 mapindext = 0;

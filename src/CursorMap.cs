@@ -41,6 +41,8 @@ public class CursorMap : MonoBehaviour
     }
     private void ChangeNow(int index)
     {
+        now = map[index];
+        cur.transform.position = now.transform.position;
     }
     void Update()
     {
