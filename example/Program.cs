@@ -138,8 +138,6 @@ public static class Example
 
     static void Helpers(int width, int height)
     {
-        Screen.width = width;
-        Screen.height = height;
         Camera.main = Make("camera", 0, 0).AddComponent<Camera>();
         Camera.main.orthographicSize = 9.6f;
         Camera.main.aspect = (float)width / height;

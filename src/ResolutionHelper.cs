@@ -30,10 +30,10 @@ public class ResolutionHelper
 		var sy = height / designHeight;
 		//取较大的比例，然后缩放或者不缩放
 		var scale = Mathf.Max(sx, sy);
-		//实际的宽高缩放比
-		var ratio = (Screen.width / Screen.height) * Camera.main.aspect;
+		//缩放后的设计宽度
+		var w = designWidth * scale;
         var h = designHeight * scale;
-        if (ratio > width)
+        if (w > width)
 		{
 			var needWidth = contentWidth * scale;
 			if (width < needWidth)

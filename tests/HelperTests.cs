@@ -4,16 +4,14 @@ using Xunit;
 public class HelperTests
 {
     [Theory]
-    [InlineData(1536, 2048, 9.6f, 0.75f, 1.125f)]
-    [InlineData(1920, 1080, 9.6f, 1920f / 1080, 1.1294f)]
-    [InlineData(3, 1, 1f, 0.25f, 0.05f)]
-    public void ScaleShrinksOnlyWhenContentWouldNotFit(int width, int height, float size, float aspect, float scale)
+    [InlineData(1536, 2048, 1.125f)]
+    [InlineData(1920, 1080, 1.1294f)]
+    [InlineData(1080, 2340, 0.8862f)]
+    public void ScaleShrinksOnlyWhenContentWouldNotFit(int width, int height, float scale)
     {
-        Screen.width = width;
-        Screen.height = height;
         Camera.main = new GameObject("camera").AddComponent<Camera>();
-        Camera.main.orthographicSize = size;
-        Camera.main.aspect = aspect;
+        Camera.main.orthographicSize = 9.6f;
+        Camera.main.aspect = (float)width / height;
         Assert.Equal(scale, ResolutionHelper.GetScale(), 0.0001f);
     }
 

@@ -153,11 +153,6 @@ namespace UnityEngine
         public static bool isPlaying = true;
     }
 
-    public static class Screen
-    {
-        public static int width, height;
-    }
-
     public class Camera : Component
     {
         public static Camera main;
