@@ -14,7 +14,6 @@ public class GameManager : SimpleSingleton<GameManager>
     public GameObject pausePopup;
     public GameObject shopPopup;
     public GameObject marker;
-    Action highlightAction;
 
     public void OnBoosterTouchBegan(Booster booster, Vector3 position)
     {
@@ -72,24 +71,18 @@ public class GameManager : SimpleSingleton<GameManager>
     {
         marker.SetActive(true);
         marker.transform.position = booster.transform.position;
-        highlightAction = action;
     }
 
     public void UnhighlightBooster()
     {
         marker.SetActive(false);
-        highlightAction = null;
     }
 
     /// <summary>
-    /// Runs the kept highlight action; a booster with none left shows the shop popup.
+    /// A booster with none left shows the shop popup.
     /// </summary>
     public void OnBoosterPressed(Booster booster)
     {
-        if (highlightAction != null)
-        {
-            highlightAction();
-        }
         if (booster._number.Number == 0)
         {
             shopPopup.SetActive(true);

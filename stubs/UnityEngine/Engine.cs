@@ -18,8 +18,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-
         // Its own first, then its descendants', skipping inactive objects.
         public T[] GetComponentsInChildren<T>()
         {
