@@ -48,10 +48,10 @@ public class ResolutionHelper
 		// h exceeds height only when sx set the scale.
 		if (h > height)
 		{
-			var needHhight = contentHeight * scale;
-			if (height < needHhight)
+			var needHeight = contentHeight * scale;
+			if (height < needHeight)
 			{
-				scale *= height / needHhight;
+				scale *= height / needHeight;
 				return scale;
 			}
 		}
