@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Drives the booster bar and board-target cursor from keys and gamepad; Update runs a
-/// bar-selection mode and a targeting mode (st) that moves through board or outer map points.
+/// bar-selection mode and a targeting mode that moves through board or outer map points.
 /// </summary>
 public class CursorGame : MonoBehaviour
 {
@@ -27,7 +27,7 @@ public class CursorGame : MonoBehaviour
         ifFirst = true;
     }
 
-    bool st;
+    bool targeting;
 
     public GameObject map;
     public GameObject mapO;
@@ -45,51 +45,51 @@ public class CursorGame : MonoBehaviour
     /// Countdown in seconds; bar input is ignored until it reaches zero, so roughly the first five
     /// seconds after load accept no booster selection.
     /// </summary>
-    float i = 5;
+    float inputDelay = 5;
     void Update()
     {
-        if (i > 0)
+        if (inputDelay > 0)
         {
-            i -= Time.deltaTime;
+            inputDelay -= Time.deltaTime;
         }
-        if (st)
+        if (targeting)
         {
             if (Input.GetKeyDown(KeyCode.UpArrow) || Input.GetKeyDown(KeyCode.LeftArrow))
             {
-                if (mapindext > 0)
+                if (mapIndex > 0)
                 {
-                    mapindext--;
+                    mapIndex--;
                     ChangeCur();
                 }
             }
             else if (Input.GetKeyDown(KeyCode.DownArrow) || Input.GetKeyDown(KeyCode.RightArrow))
             {
-                if (mapindext < count - 1)
+                if (mapIndex < count - 1)
                 {
-                    mapindext++;
+                    mapIndex++;
                     ChangeCur();
                 }
             }
         }
         if (Input.GetKeyDown(KeyCode.Escape) && !game.cur.gameObject.activeSelf && !inTool)
         {
-            st = false;
+            targeting = false;
             game.ShowPausePopup();
         }
         else if (candown)
         {
-            // && binds tighter than ||, so only JoystickButton0 requires inTool and st; MI_OK, Y
-            // and LeTVKeyCode confirm whenever candown is set.
-            if (inTool && st && Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetKeyDown(MI_OK) || Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(LeTVKeyCode))
+            // && binds tighter than ||, so only JoystickButton0 requires inTool and targeting; MI_OK,
+            // Y and LeTVKeyCode confirm whenever candown is set.
+            if (inTool && targeting && Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetKeyDown(MI_OK) || Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(LeTVKeyCode))
             {
-                st = false;
+                targeting = false;
                 inTool = false;
                 candown = false;
                 game.OnBoosterTouchEnded(bs[index], now);
             }
             else if (Input.GetKeyDown(KeyCode.Escape))
             {
-                st = false;
+                targeting = false;
                 inTool = false;
                 candown = false;
                 // Ending the touch at (-10000, -10000) puts the release far off the board, which
@@ -97,7 +97,7 @@ public class CursorGame : MonoBehaviour
                 game.OnBoosterTouchEnded(bs[index], new Vector3(-10000, -10000, 0));
             }
         }
-        else if (i <= 0 && !game.cur.gameObject.activeSelf && !(game._isGameEnded))
+        else if (inputDelay <= 0 && !game.cur.gameObject.activeSelf && !(game._isGameEnded))
         {
             if (Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetKeyDown(MI_OK) || Input.GetKeyDown(KeyCode.Y) || Input.GetKeyDown(LeTVKeyCode))
             {
@@ -128,16 +128,16 @@ public class CursorGame : MonoBehaviour
                         }
                         else if (bs[index]._number.Number > 0)
                         {
-                            st = true;
+                            targeting = true;
                             candown = true;
                             if (index == 2)
                             {
                                 InitMap();
                                 // Targeting for index 2 starts on the second board point, so mapin
                                 // needs at least two entries.
-                                mapindext = 1;
+                                mapIndex = 1;
                                 ifHammer = true;
-                                game.OnBoosterTouchBegan(bs[index], mapin[mapindext].transform.position);
+                                game.OnBoosterTouchBegan(bs[index], mapin[mapIndex].transform.position);
                                 count = mapin.Length;
                                 print(count);
                                 ChangeCur();
@@ -148,9 +148,9 @@ public class CursorGame : MonoBehaviour
                                 // afterwards.
                                 game.Deploy();
                                 InitMap();
-                                mapindext = 0;
+                                mapIndex = 0;
                                 count = mapout.Count;
-                                game.OnBoosterTouchBegan(bs[index], mapout[mapindext].position);
+                                game.OnBoosterTouchBegan(bs[index], mapout[mapIndex].position);
                                 ifHammer = false;
                                 ChangeCur();
                             }
@@ -199,7 +199,7 @@ public class CursorGame : MonoBehaviour
         }
     }
     bool ifHammer;
-    int mapindext = -1;
+    int mapIndex = -1;
     int count;
 
     Vector3 now;
@@ -212,11 +212,11 @@ public class CursorGame : MonoBehaviour
     {
         if (ifHammer)
         {
-            now = mapin[mapindext].transform.position - dir;
+            now = mapin[mapIndex].transform.position - dir;
         }
         else
         {
-            now = mapout[mapindext].position - diro;
+            now = mapout[mapIndex].position - diro;
         }
         game.OnBoosterTouchMoved(now);
         // The booster press is sent again after each move, with now already holding the new
