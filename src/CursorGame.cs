@@ -13,8 +13,8 @@ public class CursorGame : MonoBehaviour
     private KeyCode LeTVKeyCode;
     private KeyCode MI_OK = (KeyCode)10;
     public GameObject cur;
-    Vector3 dir = new Vector3(-0.5f, 0.5f, 0);
-    Vector3 diro = new Vector3(0, 0.5f, 0);
+    Vector3 mapinOffset = new Vector3(-0.5f, 0.5f, 0);
+    Vector3 mapoutOffset = new Vector3(0, 0.5f, 0);
     public Booster[] bs;
     private int index;
     public static CursorGame instance;
@@ -205,18 +205,18 @@ public class CursorGame : MonoBehaviour
     Vector3 now;
     bool candown;
     /// <summary>
-    /// Offsets the selected point by dir or diro before sending it as the touch position; for a
-    /// point at (2, 3, 0), the hammer target becomes (2.5, 2.5, 0).
+    /// Offsets the selected point by mapinOffset or mapoutOffset before sending it as the touch
+    /// position; for a point at (2, 3, 0), the hammer target becomes (2.5, 2.5, 0).
     /// </summary>
     public void ChangeCur()
     {
         if (ifHammer)
         {
-            now = mapin[mapIndex].transform.position - dir;
+            now = mapin[mapIndex].transform.position - mapinOffset;
         }
         else
         {
-            now = mapout[mapIndex].position - diro;
+            now = mapout[mapIndex].position - mapoutOffset;
         }
         game.OnBoosterTouchMoved(now);
         // The booster press is sent again after each move, with now already holding the new
