@@ -11,7 +11,7 @@ public class CursorMap : MonoBehaviour
     public MapButton now;
     public int nowIndex;
     public static CursorMap instance;
-    MapScript ms;
+    MapScript mapScript;
     private KeyCode LeTVKeyCode;
     private KeyCode MI_OK = (KeyCode)10;
     public Button back;
@@ -28,14 +28,14 @@ public class CursorMap : MonoBehaviour
     }
     public void SetMapButton(MapButton[] _map, int i)
     {
-        ms = MapScript.instance;
+        mapScript = MapScript.instance;
         map = _map;
         nowIndex = i;
         // Past index 5 the map slides left by the x distance from the first button, keeping the
         // chosen level in view; lower indexes leave the map in place.
         if (i > 5)
         {
-            ms.transform.position -= new Vector3((map[i].transform.position - map[0].transform.position).x, 0, 0);
+            mapScript.transform.position -= new Vector3((map[i].transform.position - map[0].transform.position).x, 0, 0);
         }
         ChangeNow(nowIndex);
     }
@@ -80,7 +80,7 @@ public class CursorMap : MonoBehaviour
             {
                 // Opening a level turns map input off here, and the Escape branch below turns it
                 // back on.
-                ms.OnMapS(nowIndex);
+                mapScript.OnMapS(nowIndex);
                 ifInMap = false;
             }
             else if (Input.GetKeyDown(KeyCode.Escape))
