@@ -75,13 +75,13 @@ void SetButtonPos(GameObject btn)
     }
 }
 
-public void ChangBtnPos(GameObject game)
+public void ChangBtnPos(GameObject btn)
 { 
   //通过代码改变选择对象
-    EventSystem.current.SetSelectedGameObject(game);
+    EventSystem.current.SetSelectedGameObject(btn);
     selectedBtn = EventSystem.current.currentSelectedGameObject;
-    selectBtnCon = game.GetComponent<Button>();
-    SetButtonPos(game);
+    selectBtnCon = btn.GetComponent<Button>();
+    SetButtonPos(btn);
     // Skips the next Update's re-read of the EventSystem selection once, so the pointer stays
     // where this call put it; the flag clears after that one frame.
     ifchange = true;
